@@ -12,6 +12,7 @@ namespace ZalvoDex {
     public class Langs {
         static Langs inst;
         XDocument xml;
+        string fileName;
         public string language;
 
         /// <summary>
@@ -36,6 +37,7 @@ namespace ZalvoDex {
         /// </summary>
         public void LoadLanguage(string fileName) {
             try {
+                this.fileName = fileName;
                 this.xml = XDocument.Load(fileName);
                 this.language = xml.Element("translations").Attribute("language").Value;
             }
@@ -216,8 +218,13 @@ namespace ZalvoDex {
             }
         }
 
+        /// <summary>
+        /// Adds the form's missing controls to translations/controls and saves the file it was
+        /// loaded from.
+        /// </summary>
         public void ExportControlsStrings(Form form, ToolTip toolTip) {
-
+            this.ExportStrings(form, xml.Element("translations").Element("controls"), toolTip);
+            xml.Save(this.fileName);
         }
 
         /// <summary>

@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZalvoDex.Tests {
+    /// <summary>
+    /// Every test starts from an empty loft in year 2014: db.Inst's collections emptied and its
+    /// data\db folder removed, so no test sees another's birds.
+    /// </summary>
+    public abstract class LoftTest {
+        protected LoftTest() {
+            db d = db.Inst;
+            d.pigeons.Clear();
+            d.pairs.Clear();
+            d.flights.Clear();
+            d.achieve.Clear();
+            d.breeders.Clear();
+            d.timeTable.Clear();
+            d.years.Clear();
+            d.years.Add(2014);
+            d.autoSaveAndSort = true;
+            if (Directory.Exists(d.curDir + @"data\db")) {
+                Directory.Delete(d.curDir + @"data\db", true);
+            }
+            Props.selectedYear = 2014;
+            Sorting.DefaultSort = SortType.None;
+        }
+
+        /// <summary>
+        /// Adds a bird through db.AddPigeon, as the register does after its dialog.
+        /// </summary>
+        protected static Pigeon AddBird(string number, string sex, ListType listType = ListType.None) {
+            Pigeon p = new Pigeon();
+            p.nationality = "PL";
+            p.branch = "";
+            p.year = 2014;
+            p.number = number;
+            p.sex = sex;
+            p.color = "niebieska";
+            p.listType = listType;
+            p.note = p.smallNote = p.bigNote = "";
+            db.Inst.AddPigeon(p);
+            return p;
+        }
+
+        /// <summary>
+        /// Closes every modal window (dialog or message box) that opens during the action and
+        /// returns their titles. A WinForms timer runs inside the dialog's own message loop.
+        /// </summary>
+        protected static List<string> AnswerDialogs(System.Action action, DialogResult answer = DialogResult.OK) {
+            List<string> titles = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
+                    if (f.Modal) {
+                        titles.Add(f.Text);
+                        f.DialogResult = answer;
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try {
+                action();
+            }
+            finally {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return titles;
+        }
+    }
+}
