@@ -88,7 +88,7 @@ namespace ZalvoDex
                         continue;
                     wc.DownloadFile(url,imageName);
                     // A failed download or bad image skips only that advert.
-                    advert.image = Image.FromFile(imageName);
+                    advert.image = frmPhoto.LoadImage(imageName);
                     _adverts.Add(advert);
                 }
                 catch (Exception)

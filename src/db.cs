@@ -931,11 +931,10 @@ namespace ZalvoDex
         #region funkce pro zalohovani
         public void CreateBackup(string destFolder)
         {
-            CheckPath(@"data\db\");
-            // These paths are relative to the current working directory, while the copy below
-            // prefixes BaseDirectory. Both must point to the same folder for the listed files to
-            // be found.
-            string[] files = Directory.GetFiles(@"data\db\", @"*.*", SearchOption.AllDirectories);
+            CheckPath(curDir + @"data\db\");
+            // The files are listed under the program's folder, whatever the current directory is;
+            // each is then copied by its path relative to that folder.
+            string[] files = Directory.GetFiles(curDir + @"data\db\", @"*.*", SearchOption.AllDirectories);
             // A trailing slash of either kind is accepted. Otherwise a backslash is added so the
             // relative file paths can be joined on. An empty destFolder throws here.
             if (destFolder[destFolder.Length - 1] != '\\' && destFolder[destFolder.Length - 1] != '/') //pridej slash nakonec pokud chybi
@@ -946,8 +945,9 @@ namespace ZalvoDex
             StreamWriter sw = new StreamWriter(destFolder + @"data\" + @"backup.txt");
             sw.WriteLine(@"Backup from " + DateTime.Now.ToShortDateString());
 
-            foreach (var file in files)
+            foreach (var path in files)
             {
+                string file = path.Substring(curDir.Length);
                 // Each file keeps its relative "data\db\..." path under destFolder, so subfolders
                 // such as notes and photos are recreated.
                 CheckPath(destFolder + Path.GetDirectoryName(file) + @"\"); //Vytvori se adresare

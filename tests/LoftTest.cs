@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,8 +10,9 @@ using Xunit;
 
 namespace ZalvoDex.Tests {
     /// <summary>
-    /// Every test starts from an empty loft in year 2014: db.Inst's collections emptied and its
-    /// data\db folder removed, so no test sees another's birds.
+    /// Every test starts from an empty loft in year 2014: db.Inst's collections emptied, its
+    /// data\db folder and the settings removed and lang.xml as shipped, so no test sees another's
+    /// birds, window positions or exported control texts.
     /// </summary>
     public abstract class LoftTest {
         protected LoftTest() {
@@ -26,6 +29,9 @@ namespace ZalvoDex.Tests {
             if (Directory.Exists(d.curDir + @"data\db")) {
                 Directory.Delete(d.curDir + @"data\db", true);
             }
+            File.Delete(d.curDir + @"data\settings\psettings.xml");
+            File.Copy(d.curDir + "lang.pristine.xml", d.curDir + @"data\languages\lang.xml", true);
+            Langs.Inst.LoadLanguage(d.curDir + @"data\languages\lang.xml");
             Props.selectedYear = 2014;
             Sorting.DefaultSort = SortType.None;
         }
@@ -45,6 +51,21 @@ namespace ZalvoDex.Tests {
             p.note = p.smallNote = p.bigNote = "";
             db.Inst.AddPigeon(p);
             return p;
+        }
+
+        /// <summary>
+        /// A form's private control or field, as its own handlers see it.
+        /// </summary>
+        protected static T Get<T>(object form, string name) {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Calls a form's private event handler, as the control it is joined to would.
+        /// </summary>
+        protected static void Call(object form, string handler, EventArgs e = null) {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { form, e ?? EventArgs.Empty });
         }
 
         /// <summary>

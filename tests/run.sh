@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build Tests.csproj
-python3 ../stubs/adserver.py 8765 &
+python3 ../stubs/adserver.py 8765 2>/dev/null &
 server=$!
 trap 'kill $server' EXIT
 cd bin/Debug/net48
