@@ -186,14 +186,14 @@ namespace ZalvoDex
 
             try
             {
-                // Photos are rebuilt from the list before the other fields are assigned, so
-                // ringNumber here is still the value from before this edit.
+                // Photos are rebuilt before the other fields are assigned, so they are named after
+                // name, the ring number being saved; pigeon.ringNumber is still the old one here.
                 pigeon.photos.Clear();
                 for (int i = 0; i < cbPhoto.Items.Count; i++)
                 {
                     // Stored name is the ring number plus the list position, e.g. ring "X" with
                     // three photos gives.
-                    pigeon.photos.Add(db.Inst.AddPhoto((string)cbPhoto.Items[i], pigeon.ringNumber + "-" + i.ToString()));
+                    pigeon.photos.Add(db.Inst.AddPhoto((string)cbPhoto.Items[i], name + "-" + i.ToString()));
                 }
             }
             catch (Exception ex)
@@ -277,11 +277,11 @@ namespace ZalvoDex
             // stored photo names are looked up.
             if (File.Exists(cbPhoto.Text))
             {
-                pbPhoto.Load(cbPhoto.Text);
+                pbPhoto.Image = frmPhoto.LoadImage(cbPhoto.Text);
             }
             else if (File.Exists(db.Inst.curDir + cbPhoto.Text))
             {
-                pbPhoto.Load(db.Inst.curDir + cbPhoto.Text); 
+                pbPhoto.Image = frmPhoto.LoadImage(db.Inst.curDir + cbPhoto.Text); 
             }
             else
             {

@@ -1247,6 +1247,7 @@ namespace ZalvoDex
             this.cbShowNone.TabIndex = 31;
             this.cbShowNone.Text = "Pozostałe";
             this.cbShowNone.UseVisualStyleBackColor = true;
+            this.cbShowNone.CheckedChanged += new EventHandler(this.cbShowMales_CheckedChanged);
             // 
             // cbShowAdult
             // 
@@ -1260,6 +1261,7 @@ namespace ZalvoDex
             this.cbShowAdult.TabIndex = 30;
             this.cbShowAdult.Text = "Lista lotowa dorosłych";
             this.cbShowAdult.UseVisualStyleBackColor = true;
+            this.cbShowAdult.CheckedChanged += new EventHandler(this.cbShowMales_CheckedChanged);
             // 
             // cbShowChild
             // 
@@ -1273,6 +1275,7 @@ namespace ZalvoDex
             this.cbShowChild.TabIndex = 29;
             this.cbShowChild.Text = "Lista lotowa młodych";
             this.cbShowChild.UseVisualStyleBackColor = true;
+            this.cbShowChild.CheckedChanged += new EventHandler(this.cbShowMales_CheckedChanged);
             // 
             // cbShowUnknown
             // 
@@ -1286,6 +1289,7 @@ namespace ZalvoDex
             this.cbShowUnknown.Text = "Nieznanej płci";
             this.toolTip1.SetToolTip(this.cbShowUnknown, "Czy ma pokazywać gołębie nieznanej płci (00)");
             this.cbShowUnknown.UseVisualStyleBackColor = true;
+            this.cbShowUnknown.CheckedChanged += new EventHandler(this.cbShowMales_CheckedChanged);
             // 
             // cbShowFemales
             // 
@@ -1299,6 +1303,7 @@ namespace ZalvoDex
             this.cbShowFemales.Text = "Samice";
             this.toolTip1.SetToolTip(this.cbShowFemales, "Czy ma pokazywać samice (01)");
             this.cbShowFemales.UseVisualStyleBackColor = true;
+            this.cbShowFemales.CheckedChanged += new EventHandler(this.cbShowMales_CheckedChanged);
             // 
             // cbShowMales
             // 
@@ -1312,6 +1317,7 @@ namespace ZalvoDex
             this.cbShowMales.Text = "Samce";
             this.toolTip1.SetToolTip(this.cbShowMales, "Czy ma pokazywać samców (10)");
             this.cbShowMales.UseVisualStyleBackColor = true;
+            this.cbShowMales.CheckedChanged += new EventHandler(this.cbShowMales_CheckedChanged);
             // 
             // frmPigeons
             // 
