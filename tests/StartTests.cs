@@ -21,14 +21,17 @@ namespace ZalvoDex.Tests {
             Assert.Equal(new[] { "Spis hodowli" }, AnswerDialogs(() => Get<Button>(frm, "btnPigeons").PerformClick()));
             Assert.Equal(new[] { "Rozpłód" }, AnswerDialogs(() => Get<Button>(frm, "btnPairs").PerformClick()));
 
+            // The adverts of the stand-in's list.xml take turns every 5 s.
             PictureBox pb = Get<PictureBox>(frm, "pbAdvert");
-            DateTime until = DateTime.Now.AddSeconds(15);
-            while (pb.Tag == null && DateTime.Now < until) {
-                Application.DoEvents();
-                Thread.Sleep(50);
+            foreach (string link in new[] { "http://www.ads.example/first", "http://www.ads.example/second" }) {
+                DateTime until = DateTime.Now.AddSeconds(15);
+                while ((string)pb.Tag != link && DateTime.Now < until) {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal(link, pb.Tag);
+                Assert.NotNull(pb.Image);
             }
-            Assert.NotNull(pb.Image);
-            Assert.Equal("http://www.ads.example/first", pb.Tag);
             frm.Close();
         }
 
