@@ -34,12 +34,8 @@ namespace ZalvoDex
             this.photos = photos;
         }
 
-        public frmPhoto(Image image)
+        public frmPhoto(Image image) : this((List<string>)null)
         {
-            InitializeComponent();
-            Langs.Inst.ImportControlsStrings(this, toolTip1);
-            Forms.Inst.LoadPosAndSize(this);
-
             this.image = image;
         }
 
