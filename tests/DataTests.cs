@@ -7,18 +7,6 @@ namespace ZalvoDex.Tests {
     /// The data files under data\db: what is saved loads back in a new db.
     /// </summary>
     public class DataTests : LoftTest {
-        static Pair AddPairOf(Pigeon male, Pigeon female, Pigeon young) {
-            Pair pair = new Pair();
-            pair.male = male.id;
-            pair.female = female.id;
-            pair.pigeons.Add(young.id);
-            pair.year = 2014;
-            pair.pairNumber = 4;
-            pair.note = "Para";
-            db.Inst.AddPair(pair);
-            return pair;
-        }
-
         static Flight AddFlightWith(Pigeon bird) {
             Flight flight = new Flight();
             flight.year = 2014;
@@ -40,7 +28,8 @@ namespace ZalvoDex.Tests {
             Pigeon young = AddBird("3", "00", ListType.Child);
             young.photos.Add(@"data\db\photos\PL-14-3-0.png");
             db.Inst.SavePigeons();
-            AddPairOf(male, female, young);
+            AddPair(male.id, female.id, young).note = "Para";
+            db.Inst.SavePairs();
             AddFlightWith(male);
             Breeder breeder = new Breeder();
             breeder.name = "Jan";
@@ -73,7 +62,7 @@ namespace ZalvoDex.Tests {
             Directory.CreateDirectory(db.Inst.curDir + @"data\db\photos");
             File.WriteAllText(db.Inst.curDir + @"data\db\photos\PL-14-1-0.png", "");
             male.photos.Add(@"data\db\photos\PL-14-1-0.png");
-            Pair pair = AddPairOf(male, female, young);
+            Pair pair = AddPair(male.id, female.id, young);
             Flight flight = AddFlightWith(male);
 
             db.Inst.DeletePigeon(male);
@@ -87,7 +76,7 @@ namespace ZalvoDex.Tests {
 
         [Fact]
         public void ArchivingAYearArchivesItsPairsAndFlights() {
-            Pair pair = AddPairOf(AddBird("1", "10"), AddBird("2", "01"), AddBird("3", "00"));
+            Pair pair = AddPair(AddBird("1", "10").id, AddBird("2", "01").id, AddBird("3", "00"));
             Flight flight = AddFlightWith(db.Inst.pigeons.Values.First());
             db.Inst.ArchiveYear(2014);
             Assert.True(pair.archived && flight.archived);

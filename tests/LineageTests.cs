@@ -6,15 +6,6 @@ using Xunit;
 
 namespace ZalvoDex.Tests {
     public class LineageTests : LoftTest {
-        static void AddPair(string male, string female, Pigeon child) {
-            Pair pair = new Pair();
-            pair.male = male;
-            pair.female = female;
-            pair.year = 2014;
-            pair.pigeons.Add(child.id);
-            db.Inst.AddPair(pair);
-        }
-
         /// <summary>Whether the rectangle holds any dark (text or line) pixel.</summary>
         static bool Inked(Bitmap b, int x, int y, int w, int h) {
             for (int i = x; i < x + w; i++)

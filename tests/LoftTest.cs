@@ -54,6 +54,20 @@ namespace ZalvoDex.Tests {
         }
 
         /// <summary>
+        /// Adds a pair of the year with one young through db.AddPair, as frmPairs does.
+        /// </summary>
+        protected static Pair AddPair(string male, string female, Pigeon young, int year = 2014) {
+            Pair pair = new Pair();
+            pair.male = male;
+            pair.female = female;
+            pair.year = year;
+            pair.pairNumber = 1;
+            pair.pigeons.Add(young.id);
+            db.Inst.AddPair(pair);
+            return pair;
+        }
+
+        /// <summary>
         /// A form's private control or field, as its own handlers see it.
         /// </summary>
         protected static T Get<T>(object form, string name) {
@@ -70,15 +84,16 @@ namespace ZalvoDex.Tests {
 
         /// <summary>
         /// Closes every modal window (dialog or message box) that opens during the action and
-        /// returns their titles. A WinForms timer runs inside the dialog's own message loop.
+        /// returns their titles. A WinForms timer runs inside the dialog's own message loop. A
+        /// window that handle takes (returns true for) is left to it and not listed.
         /// </summary>
-        protected static List<string> AnswerDialogs(System.Action action, DialogResult answer = DialogResult.OK) {
+        protected static List<string> AnswerDialogs(System.Action action, DialogResult answer = DialogResult.OK, Func<Form, bool> handle = null) {
             List<string> titles = new List<string>();
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
-                    if (f.Modal) {
+                    if (f.Modal && f.Visible && (handle == null || !handle(f))) {
                         titles.Add(f.Text);
                         f.DialogResult = answer;
                         f.Close();

@@ -17,17 +17,6 @@ namespace ZalvoDex.Tests {
             young = AddBird("3", "00");
         }
 
-        Pair AddPair(int year) {
-            Pair p = new Pair();
-            p.year = year;
-            p.pairNumber = 1;
-            p.male = male.id;
-            p.female = female.id;
-            p.pigeons.Add(young.id);
-            db.Inst.AddPair(p);
-            return p;
-        }
-
         static void Choose(frmEditPair f, Pigeon m, Pigeon fe) {
             Get<ComboBox>(f, "cbMale").SelectedItem = m;
             Get<ComboBox>(f, "cbFemale").SelectedItem = fe;
@@ -43,26 +32,16 @@ namespace ZalvoDex.Tests {
         /// </summary>
         static List<string> WithEditDialog(Action action, Action<frmEditPair> fill) {
             var titles = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += delegate {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
-                    if (!f.Modal || !f.Visible) continue;
-                    var edit = f as frmEditPair;
-                    if (edit != null && fill != null) {
-                        fill(edit);
-                        fill = null;
-                        titles.AddRange(AnswerDialogs(() => Get<Button>(edit, "btnConfirm").PerformClick(), DialogResult.Cancel));
-                    }
-                    else {
-                        titles.Add(f.Text);
-                        f.DialogResult = DialogResult.Cancel;
-                        f.Close();
-                    }
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            titles.AddRange(AnswerDialogs(action, DialogResult.Cancel, f => {
+                var edit = f as frmEditPair;
+                if (edit == null || fill == null)
+                    return false;
+                var once = fill;
+                fill = null;
+                once(edit);
+                titles.AddRange(AnswerDialogs(() => Get<Button>(edit, "btnConfirm").PerformClick(), DialogResult.Cancel));
+                return true;
+            }));
             return titles;
         }
 
@@ -92,7 +71,7 @@ namespace ZalvoDex.Tests {
 
         [Fact]
         public void EditShowsThePairAndKeepsItsOwnBirds() {
-            Pair p = AddPair(2014);
+            Pair p = AddPair(male.id, female.id, young);
             var list = new frmPairs();
             list.Show();
             Get<ListView>(list, "lvPairs").Items[0].Selected = true;
@@ -123,7 +102,7 @@ namespace ZalvoDex.Tests {
 
         [Fact]
         public void SameBirdsAreRefusedOnlyInTheSameYear() {
-            Pair old = AddPair(2013);
+            Pair old = AddPair(male.id, female.id, young, 2013);
             var f = new frmEditPair(new Pair(), false);
             f.Show();
             Choose(f, male, female);
@@ -142,7 +121,7 @@ namespace ZalvoDex.Tests {
 
         [Fact]
         public void CancelLeavesThePairUnchanged() {
-            Pair p = AddPair(2014);
+            Pair p = AddPair(male.id, female.id, young);
             var f = new frmEditPair(p, false);
             f.Show();
             Get<TextBox>(f, "tbNumber").Text = "9";
@@ -158,7 +137,7 @@ namespace ZalvoDex.Tests {
 
         [Fact]
         public void EditKeepsAParentThatWasArchived() {
-            Pair p = AddPair(2014);
+            Pair p = AddPair(male.id, female.id, young);
             db.Inst.ArchivePigeon(male, true);
             var f = new frmEditPair(p, false);
             f.Show();
@@ -168,7 +147,7 @@ namespace ZalvoDex.Tests {
 
         [Fact]
         public void SecondPairShowsTheTrialDialog() {
-            AddPair(2013);
+            AddPair(male.id, female.id, young, 2013);
             var list = new frmPairs();
             list.Show();
             var titles = WithEditDialog(() => Get<Button>(list, "button2").PerformClick(), f => Choose(f, male, female));
@@ -180,7 +159,7 @@ namespace ZalvoDex.Tests {
 
         [Fact]
         public void ArchivedPairLeavesTheList() {
-            Pair p = AddPair(2014);
+            Pair p = AddPair(male.id, female.id, young);
             var list = new frmPairs();
             list.Show();
             Get<ListView>(list, "lvPairs").Items[0].Selected = true;
