@@ -52,42 +52,48 @@ namespace ZalvoDex
             }
             catch (Exception)
             {
+                wc.Dispose();
                 return;
             }
             XElement doc = null;
             try
             {
-               // The temp file is deleted whether or not the XML parses. A parse error still ends
-               // the thread.
+               // The temp file is deleted whether or not the XML parses. A list that does not
+               // parse leaves doc null, so no advert is shown.
                doc = XElement.Load(tempFile); 
             }
+            catch (Exception)
+            { }
             finally
             {
                 File.Delete(tempFile);
             }
             if (doc == null)
+            {
+                wc.Dispose();
                 return;
+            }
             IEnumerable<XElement> adverts = doc.Descendants("advert");
             List<Advert> _adverts = new List<Advert>();
             Advert advert;
             foreach (XElement item in adverts)
             {
                 advert = new Advert();
-                // A missing "open" or "link" element throws outside the try and ends the thread.
-                advert.open = item.Element("open").Value;
-                Uri url;
-                string imageName;
-                advert.imageLink = item.Element("link").Value;
-                
-                url = new Uri(folderURL + advert.imageLink);
-                imageName = db.Inst.curDir + @"data\temp\" + advert.imageLink;
-
                 try
                 {
+                    // A missing "open" or "link" element, a failed download or a bad image skips
+                    // only that advert.
+                    advert.open = item.Element("open").Value;
+                    Uri url;
+                    string imageName;
+                    advert.imageLink = item.Element("link").Value;
+
+                    url = new Uri(folderURL + advert.imageLink);
+                    imageName = db.Inst.curDir + @"data\temp\" + advert.imageLink;
+
                     if (!IsInFolder(imageName, db.Inst.curDir + @"data\temp\"))
                         continue;
                     wc.DownloadFile(url,imageName);
-                    // A failed download or bad image skips only that advert.
                     advert.image = frmPhoto.LoadImage(imageName);
                     _adverts.Add(advert);
                 }
@@ -95,15 +101,18 @@ namespace ZalvoDex
                 { }
 
             }
+            wc.Dispose();
             int idx = 0;
             // This loop never ends while any advert loaded. With zero adverts the thread simply
             // exits.
             while (_adverts.Count > 0)
             {
-                // The picture box is set from this worker thread, not through Invoke. The box must
-                // be assigned before the first image loads, or this line throws.
-                pb.Image = _adverts[idx].image;
-                pb.Tag = _adverts[idx].open;
+                // The picture box is set on its own thread, through BeginInvoke, and only while it
+                // has a window: before its form shows or after it closes the turn is skipped. The
+                // box must be assigned before the first image loads, or this line throws.
+                Advert shown = _adverts[idx];
+                if (pb.IsHandleCreated)
+                    pb.BeginInvoke((MethodInvoker)delegate { pb.Image = shown.image; pb.Tag = shown.open; });
                 Thread.Sleep(interval);
                 idx++;
                 if (idx >= _adverts.Count)

@@ -46,7 +46,13 @@ namespace ZalvoDex {
             }
         }
 
+        /// <summary>
+        /// Without a loaded file the form keeps its own texts, as GetString falls back.
+        /// </summary>
         public void ImportControlsStrings(Form form, ToolTip toolTip) {
+            if (this.xml == null) {
+                return;
+            }
             this.ImportStrings(form, xml.Element("translations").Element("controls"), toolTip);
         }
 
@@ -78,7 +84,8 @@ namespace ZalvoDex {
                     this.ImportTextAndHint(control, xcon, toolTip);
                 }
 
-                // The menu is looked up by its own Name inside this control's element.
+                // The menu is looked up by its own Name inside this control's element; without one
+                // it keeps its texts.
                 if (control.ContextMenuStrip != null) {
                     this.ImportContextMenuStrip(control.ContextMenuStrip, xcon);
                 }
@@ -134,8 +141,8 @@ namespace ZalvoDex {
             toolTip.SetToolTip(control, hint);
 
             // Each translated item's text goes into the slot given by its "pos", and slots with no
-            // text stay "". Existing items are replaced.
-            if (!(control is ComboBox)) {
+            // text stay "". Existing items are replaced, unless the element has no items.
+            if (!(control is ComboBox) || x.Element("items") == null) {
                 return;
             }
             /* Children */
@@ -177,7 +184,7 @@ namespace ZalvoDex {
                 return;
             }
             /* Columns */
-            List<XElement> columns = x.Element("columns").Elements("column").ToList();
+            List<XElement> columns = x.Elements("columns").Elements("column").ToList();
             ListView lv = control as ListView;
             foreach (var xcolumn in columns) {
                 XAttribute xpos = xcolumn.Attribute("pos");
@@ -201,7 +208,7 @@ namespace ZalvoDex {
                 return;
             }
 
-            List<XElement> children = x.Element(control.Name).Element("items").Elements("item").ToList();
+            List<XElement> children = x.Elements(control.Name).Elements("items").Elements("item").ToList();
             ContextMenuStrip strip = control as ContextMenuStrip;
             foreach (var xchild in children) {
                 XAttribute xpos = xchild.Attribute("pos");
@@ -220,9 +227,12 @@ namespace ZalvoDex {
 
         /// <summary>
         /// Adds the form's missing controls to translations/controls and saves the file it was
-        /// loaded from.
+        /// loaded from; without a loaded file there is nothing to add to.
         /// </summary>
         public void ExportControlsStrings(Form form, ToolTip toolTip) {
+            if (this.xml == null) {
+                return;
+            }
             this.ExportStrings(form, xml.Element("translations").Element("controls"), toolTip);
             xml.Save(this.fileName);
         }

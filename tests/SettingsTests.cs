@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -28,7 +29,9 @@ namespace ZalvoDex.Tests {
             Assert.Equal(5, controls.Element("frmPigeons").Element("lvList").Element("columns").Elements().Count());
 
             // Exported once: closing again adds nothing, and an edited text is what the form shows.
+            // A combo box with a hint and no items keeps its own items.
             btnAdd.Attribute("text").Value = "Nowy gołąb";
+            btnAdd.Document.Descendants("cbFlight").Elements("items").Remove();
             btnAdd.Document.Save(LangFile);
             Langs.Inst.LoadLanguage(LangFile);
             frmPigeons frm = new frmPigeons();
@@ -46,6 +49,17 @@ namespace ZalvoDex.Tests {
         public void StringsFallBackWhenMissing() {
             Assert.Equal("TAK", dbHelper.GetYesNoString(true));
             Assert.Equal("Have no translation.", Langs.Inst.GetString("noSuchKey"));
+
+            // Without a language file a form keeps its own texts.
+            File.Delete(LangFile);
+            Langs langs = null;
+            AnswerDialogs(() => langs = new Langs());
+            Assert.Equal("Have no translation", langs.GetString("male"));
+            using (frmPairs frm = new frmPairs()) {
+                langs.ImportControlsStrings(frm, new ToolTip());
+                langs.ExportControlsStrings(frm, null);
+                Assert.Equal("Rozpłód", frm.Text);
+            }
         }
 
         [Fact]
