@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace ZalvoDex {
     /// <summary>
@@ -219,9 +220,8 @@ namespace ZalvoDex {
         public static void FillWithPaths(CheckedListBox cb, List<string> list) {
             Filling.BeginFill(cb);
             foreach (var el in list) {
-                if (el != null && cb.Items.IndexOf(el) == -1 && el != "") {
-                    // Duplicate checking compares the path string against ImageObj items, so it
-                    // never matches and repeated paths are added again.
+                // A path already listed is compared with the file names of the ImageObj items.
+                if (el != null && !cb.Items.Cast<ImageObj>().Any(io => io.fileName == el) && el != "") {
                     cb.Items.Add(new ImageObj(el, Path.GetFileNameWithoutExtension(el)));
                 }
             }

@@ -34,18 +34,21 @@ namespace ZalvoDex {
             return lis;
         }
         /// <summary>
-        /// Replaces each lone '\n' or "\n\r" pair with Environment.NewLine. Only the '\n' is
-        /// skipped, so the '\r' of a pair is still copied on the next pass. A '\n' in the last
-        /// position is copied as it stands.
+        /// Replaces each lone '\n' and each "\r\n" or "\n\r" pair, the last character included,
+        /// with Environment.NewLine.
         /// </summary>
         public static string CheckNewLinesChars(string str) {
             var newMsg = new StringBuilder(str.Length);
             for (var i = 0; i < str.Length; i++) {
-                if (i < str.Length - 1) {
-                    if ((str[i] == '\n' && str[i + 1] == '\r') || str[i] == '\n') {
-                        newMsg.Append(Environment.NewLine);
-                        continue;
+                if (str[i] == '\r' && i < str.Length - 1 && str[i + 1] == '\n') {
+                    continue;
+                }
+                if (str[i] == '\n') {
+                    newMsg.Append(Environment.NewLine);
+                    if (i < str.Length - 1 && str[i + 1] == '\r') {
+                        i++;
                     }
+                    continue;
                 }
                 newMsg.Append(str[i]);
             }

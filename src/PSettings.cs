@@ -39,7 +39,7 @@ namespace ZalvoDex {
             if (selected == null) { /* Jak element nie istnieje, to go dodajemy */
                 // The value is stored as text through its ToString form, so callers read it back
                 // with LoadString, LoadObject or LoadInt.
-                selected = new XElement(name, new XAttribute("value", value));
+                selected = new XElement(name, new XAttribute("value", value.ToString()));
                 xml.Add(selected);
             }
             else {    /* zeby nie stworzyl sie komplet nowy, tylko stary zostal zapelniony */

@@ -3,8 +3,8 @@ namespace ZalvoDex {
     /// The values +1 and -1 let a comparison result be multiplied by the sort direction.
     /// </summary>
     public enum SortType {
-        Descending = 1,
-        Ascending = -1,
+        Descending = -1,
+        Ascending = 1,
         None = 0
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using System.IO;
+using System.Globalization;
 
 namespace ZalvoDex
 {
@@ -113,8 +114,10 @@ namespace ZalvoDex
 
         private void SetIfNotNull(XElement x, ref double s)
         {
+            // Read with the decimal comma whatever the system's culture, so "245.5" never parses
+            // as 2455 where a comma groups thousands.
             if (x != null) //prevest tecky na carky, bylo to jen filtrovani puvodni databaze
-                s = Convert.ToDouble(Filtering.DotsToCommas(x.Value.Trim()));
+                s = Convert.ToDouble(Filtering.DotsToCommas(x.Value.Trim()), CultureInfo.GetCultureInfo("pl-PL"));
             else
                 s = 0;
         }
@@ -198,7 +201,7 @@ namespace ZalvoDex
                 // Only file names shaped like "01-02-2014" become notes: ten characters with
                 // dashes at positions 2 and 5. The file name without its extension is used as the
                 // timeTable key, so SaveNote must write back under the same key.
-                if (date[2] == '-' && date[5] == '-' && date.Length == 10) //pouze validni nazvy
+                if (date.Length == 10 && date[2] == '-' && date[5] == '-') //pouze validni nazvy
                 {
                     sr = new StreamReader(file);
                     timeTable.Add(date, sr.ReadToEnd());
@@ -498,10 +501,10 @@ namespace ZalvoDex
         public void SaveNote(string date)
         {
             CheckPath(timeTablePath);
-            // The note file is overwritten. WriteLine adds a trailing newline, which the next load
-            // keeps.
+            // The note file is overwritten with the note as it stands, so a load and save adds
+            // nothing to it.
             StreamWriter sw = new StreamWriter(timeTablePath + date + ".ttn", false);
-            sw.WriteLine(timeTable[date]);
+            sw.Write(timeTable[date]);
             sw.Close();
         }
 
@@ -783,11 +786,12 @@ namespace ZalvoDex
             //nakonec se smaze z databaze
             pigeons.Remove(p.id);
 
-            // Flights are changed above but not saved here. Only pigeons and pairs are written.
+            // Flights and pairs are changed above, so both are written with the pigeons.
             if (autoSaveAndSort)
             {
                 SavePigeons();
                 SavePairs();
+                SaveFlights();
             }
         }
 
@@ -886,8 +890,7 @@ namespace ZalvoDex
         public void ArchiveYear(int year)
         {
             // Automatic saving is switched off while years are archived and then restored to its
-            // earlier value. Afterwards only pairs and years are written, so the flights archived
-            // here are saved only when flights are saved later.
+            // earlier value. Afterwards the pairs, years and flights are written.
             bool tempSave = autoSaveAndSort;
             autoSaveAndSort = false;
 
@@ -906,6 +909,7 @@ namespace ZalvoDex
             {
                 SavePairs();
                 SaveYears();
+                SaveFlights();
             }
         }
 
@@ -941,22 +945,27 @@ namespace ZalvoDex
                 destFolder = destFolder + @"\";
             CheckPath(destFolder + @"data\");
             // backup.txt is overwritten on each backup and lists the date and every copied source
-            // path.
+            // path. It is closed in finally, so a failed copy leaves no locked, unflushed log.
             StreamWriter sw = new StreamWriter(destFolder + @"data\" + @"backup.txt");
-            sw.WriteLine(@"Backup from " + DateTime.Now.ToShortDateString());
-
-            foreach (var path in files)
+            try
             {
-                string file = path.Substring(curDir.Length);
-                // Each file keeps its relative "data\db\..." path under destFolder, so subfolders
-                // such as notes and photos are recreated.
-                CheckPath(destFolder + Path.GetDirectoryName(file) + @"\"); //Vytvori se adresare
-                File.Copy(AppDomain.CurrentDomain.BaseDirectory + file, destFolder + file, true); //zkopiruje se soubor
+                sw.WriteLine(@"Backup from " + DateTime.Now.ToShortDateString());
 
-                sw.WriteLine(AppDomain.CurrentDomain.BaseDirectory + file); //zapise se nazev souboru
+                foreach (var path in files)
+                {
+                    string file = path.Substring(curDir.Length);
+                    // Each file keeps its relative "data\db\..." path under destFolder, so
+                    // subfolders such as notes and photos are recreated.
+                    CheckPath(destFolder + Path.GetDirectoryName(file) + @"\"); //Vytvori se adresare
+                    File.Copy(AppDomain.CurrentDomain.BaseDirectory + file, destFolder + file, true); //zkopiruje se soubor
+
+                    sw.WriteLine(AppDomain.CurrentDomain.BaseDirectory + file); //zapise se nazev souboru
+                }
             }
-
-            sw.Close();
+            finally
+            {
+                sw.Close();
+            }
         }
 
         #endregion

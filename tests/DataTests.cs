@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace ZalvoDex.Tests {
@@ -39,8 +41,19 @@ namespace ZalvoDex.Tests {
             achievement.note = "Mistrz";
             db.Inst.AddAchievement(achievement);
             db.Inst.EditNote("05-06-2014", "Szczepienie");
+            // A notes file not named after a date is passed over.
+            File.WriteAllText(db.Inst.curDir + @"data\db\notes\x.ttn", "");
 
-            db loaded = new db();
+            // Numbers read back the same where the culture groups thousands with a comma.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            db loaded;
+            try {
+                loaded = new db();
+            }
+            finally {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Equal(ListType.Child, loaded.pigeons[young.id].listType);
             Assert.Equal(new[] { @"data\db\photos\PL-14-3-0.png" }, loaded.pigeons[young.id].photos);
             Pair pair = loaded.pairs.Values.Single();

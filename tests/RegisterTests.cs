@@ -49,17 +49,18 @@ namespace ZalvoDex.Tests {
             ListView lv = Get<ListView>(frm, "lvList");
             Button sort = Get<Button>(frm, "btnSortByRingNumber");
 
-            sort.PerformClick();
-            Assert.Equal(new[] { "PL-14-1", "PL-14-2", "PL-14-10" }, Column(lv, 1));
+            // Descending first, then ascending.
             sort.PerformClick();
             Assert.Equal(new[] { "PL-14-10", "PL-14-2", "PL-14-1" }, Column(lv, 1));
+            sort.PerformClick();
+            Assert.Equal(new[] { "PL-14-1", "PL-14-2", "PL-14-10" }, Column(lv, 1));
 
             // By text, column by column, with the ordinals counted again from 1.
             Call(frm, "lvList_ColumnClick", new ColumnClickEventArgs(1));
-            Assert.Equal(new[] { "PL-14-1", "PL-14-10", "PL-14-2" }, Column(lv, 1));
+            Assert.Equal(new[] { "PL-14-2", "PL-14-10", "PL-14-1" }, Column(lv, 1));
             Assert.Equal(new[] { "1", "2", "3" }, Column(lv, 0));
             Call(frm, "lvList_ColumnClick", new ColumnClickEventArgs(1));
-            Assert.Equal(new[] { "PL-14-2", "PL-14-10", "PL-14-1" }, Column(lv, 1));
+            Assert.Equal(new[] { "PL-14-1", "PL-14-10", "PL-14-2" }, Column(lv, 1));
             frm.Close();
         }
 
