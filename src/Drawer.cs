@@ -54,9 +54,10 @@ namespace ZalvoDex
 			
 			for(int i=0; i<words.Count; i++)
 			{
-				// Width is measured with the candidate word appended; once it exceeds maxWidth the
-				// word starts a new line with a bare '\n'.
-				int width = (int)g.MeasureString(sb + " " + words[i], font).Width;
+				// Width is measured on the current line with the candidate word appended; once it
+				// exceeds maxWidth the word starts a new line with a bare '\n'.
+				string line = sb.ToString();
+				int width = (int)g.MeasureString(line.Substring(line.LastIndexOf('\n') + 1) + " " + words[i], font).Width;
 				
 				if(width > maxWidth)
 				{
@@ -92,7 +93,12 @@ namespace ZalvoDex
 				note = Drawer.DivideText(g, actualNote, maxWidth, drawFont);
 				// The font shrinks by 0.5 after each pass, so the measured size is always half a
 				// point below the size used to wrap.
-				drawFont = new Font(font.FontFamily, drawFont.Size - 0.5f, font.Style);
+				// Each smaller font replaces the last one made here, which is disposed; the caller's
+				// font is left alone.
+				Font smaller = new Font(font.FontFamily, drawFont.Size - 0.5f, font.Style);
+				if(drawFont != font)
+					drawFont.Dispose();
+				drawFont = smaller;
 			}
 			while((int)g.MeasureString(note, drawFont).Height > maxHeight && !(drawFont.Size <= 5f));//while dokola dokud se text nevejde na vysku do textoveho pole
 			
@@ -123,19 +129,23 @@ namespace ZalvoDex
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Center;
 				g.DrawString(note, drawFont, brushFont, x + (size.Width/2), (float)y, sf);
+				sf.Dispose();
 			}
 			else if(tjx == TextJustifyX.Left)
 			{
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Near;
 				g.DrawString(note, drawFont, brushFont, (float)x, (float)y, sf);
+				sf.Dispose();
 			}
 			else if(tjx == TextJustifyX.Right)
 			{
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Far;
 				g.DrawString(note, drawFont, brushFont, x + size.Width, (float)y, sf);
+				sf.Dispose();
 			}
+			drawFont.Dispose();
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 
 namespace ZalvoDex {
@@ -17,47 +18,56 @@ namespace ZalvoDex {
 			db.CheckPath( db.Inst.curDir + @"data\temp\" );
 			StreamReader header = new StreamReader( db.Inst.curDir + @"data\head.cfg" );
 			StreamWriter sw = new StreamWriter( db.Inst.curDir + @"data\temp\list.html" );
-			// The head.cfg contents come first, ahead of the body tag.
-			sw.WriteLine( header.ReadToEnd() );
-			header.Close();
+			// Closed in finally, so a page that fails half-way leaves no file open.
+			try
+			{
+				// The head.cfg contents come first, ahead of the body tag.
+				sw.WriteLine( header.ReadToEnd() );
+				header.Close();
 
-			// dodajemy "center" żeby tabela była wyśrodkowana
-			sw.WriteLine( "<body><center>" );
-			if( h2.Trim() != "" )
-			{
-				sw.WriteLine( "<h2>" + h2 + "</h2>" );
-			}
-			if( h4.Trim() != "" )
-			{
-				sw.WriteLine( "<h4>" + h4 + "</h4>" );
-			}
-			sw.WriteLine("<table id='qtb' border='1' bordercolor='black' cellspacing='0' cellpadding='0'>");
-			sw.WriteLine( "<tr id='qtr'>" );
-			for( int i = 0; i < list.Columns.Count; i++ )
-			{
-				sw.WriteLine( "<th id='qth'>" + list.Columns[i].Text + "</th>" );
-			}
-			sw.WriteLine( "</tr>" );
-			for( int i = 0; i < list.Items.Count; i++ )
-			{
-				sw.WriteLine( "<tr>" );
-				for( int j = 0; j < list.Columns.Count; j++ )
+				// dodajemy "center" żeby tabela była wyśrodkowana
+				sw.WriteLine( "<body><center>" );
+				if( h2.Trim() != "" )
 				{
-					string str = list.Items[i].SubItems[j].Text;
-					// Blank cells print as "-" so the bordered table shows no empty gaps.
-					if (str.Trim() == "") { 
-						str = "-"; 
-					}
-					sw.WriteLine( "<td id='qtd'>" + str + "</td>" );
+					sw.WriteLine( "<h2>" + WebUtility.HtmlEncode( h2 ) + "</h2>" );
+				}
+				if( h4.Trim() != "" )
+				{
+					sw.WriteLine( "<h4>" + WebUtility.HtmlEncode( h4 ) + "</h4>" );
+				}
+				sw.WriteLine("<table id='qtb' border='1' bordercolor='black' cellspacing='0' cellpadding='0'>");
+				sw.WriteLine( "<tr id='qtr'>" );
+				for( int i = 0; i < list.Columns.Count; i++ )
+				{
+					sw.WriteLine( "<th id='qth'>" + list.Columns[i].Text + "</th>" );
 				}
 				sw.WriteLine( "</tr>" );
+				for( int i = 0; i < list.Items.Count; i++ )
+				{
+					sw.WriteLine( "<tr>" );
+					for( int j = 0; j < list.Columns.Count; j++ )
+					{
+						string str = list.Items[i].SubItems[j].Text;
+						// Blank cells print as "-" so the bordered table shows no empty gaps. The
+						// headings, the cells and the notes are HTML-encoded, so markup in them
+						// prints as text.
+						if (str.Trim() == "") { 
+							str = "-"; 
+						}
+						sw.WriteLine( "<td id='qtd'>" + WebUtility.HtmlEncode( str ) + "</td>" );
+					}
+					sw.WriteLine( "</tr>" );
+				}
+				sw.WriteLine("</table>");
+
+				sw.WriteLine( footer );
+				sw.WriteLine("</center></body>");
 			}
-			sw.WriteLine("</table>");
-
-			sw.WriteLine( footer );
-			sw.WriteLine("</center></body>");
-
-			sw.Close();
+			finally
+			{
+				header.Close();
+				sw.Close();
+			}
 			// Both generators write the same file, so each call overwrites the previous page.
 			return db.Inst.curDir + @"data\temp\list.html";
 		}
@@ -75,11 +85,11 @@ namespace ZalvoDex {
 
 			if (h2.Trim() != "")
 			{
-				sw.WriteLine("<h2>" + h2 + "</h2>");
+				sw.WriteLine("<h2>" + WebUtility.HtmlEncode(h2) + "</h2>");
 			}
 			if (h4.Trim() != "")
 			{
-				sw.WriteLine("<h4>" + h4 + "</h4>");
+				sw.WriteLine("<h4>" + WebUtility.HtmlEncode(h4) + "</h4>");
 			}
 			sw.WriteLine("<table id='qtb' border='1' bordercolor='black' cellspacing='0' cellpadding='0'>");
 			sw.WriteLine("<tr id='qtr'>");
@@ -102,7 +112,7 @@ namespace ZalvoDex {
 					sw.WriteLine("<td id='qtd'>" + li.ToString() + "</td>");
 					li++;
 					sw.WriteLine("<td id='qtd'>" + date + "</td>");
-					sw.WriteLine("<td id='qtd'>" + db.Inst.timeTable[date] + "</td>");
+					sw.WriteLine("<td id='qtd'>" + WebUtility.HtmlEncode(db.Inst.timeTable[date]) + "</td>");
 					sw.WriteLine("</tr>");
 				}
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -147,9 +148,9 @@ namespace ZalvoDex
                 return;
             }
 
-            // Only the length is checked; tbYear accepts only keys that pass Filtering.IsDigit,
-            // which is what lets Convert.ToInt32 below parse it.
-            if (tbYear.Text.Length != 4)
+            // tbYear accepts only keys that pass Filtering.IsDigit, but pasted text is not
+            // filtered, so the year must also parse for Convert.ToInt32 below.
+            if (tbYear.Text.Length != 4 || !int.TryParse(tbYear.Text, out _))
             {
                 MessageBox.Show(Langs.Inst.GetString("yearShouldBe4"),
                     Langs.Inst.GetString("yearShouldBe4Title"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -160,6 +161,7 @@ namespace ZalvoDex
             // The current id is passed so a lookup hit on this same record is not treated as a
             // duplicate.
             Pigeon ptemp = dbHelper.GetPigeonByRingName(db.Inst, name, pigeon.id);
+            Pigeon archivedToDelete = null;
             if (ptemp != null && ptemp.id != pigeon.id)
             {
                 // An archived duplicate can be deleted to free its ring number; a live duplicate
@@ -169,7 +171,8 @@ namespace ZalvoDex
                     if (MessageBox.Show(Langs.Inst.GetString("pigeonInArchives")+'\n' + Langs.Inst.GetString("pigeonInArchives2") ,
                         Langs.Inst.GetString("pigeonAlreadyAddedTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                     {
-                        db.Inst.DeletePigeon(ptemp);
+                        // Deleted once the photos are stored, so a failed copy keeps it.
+                        archivedToDelete = ptemp;
                     }
                     else
                     {
@@ -188,21 +191,29 @@ namespace ZalvoDex
             {
                 // Photos are rebuilt before the other fields are assigned, so they are named after
                 // name, the ring number being saved; pigeon.ringNumber is still the old one here.
-                pigeon.photos.Clear();
+                // The record takes the new list only once every photo is stored.
+                List<string> photos = new List<string>();
                 for (int i = 0; i < cbPhoto.Items.Count; i++)
                 {
                     // Stored name is the ring number plus the list position, e.g. ring "X" with
                     // three photos gives.
-                    pigeon.photos.Add(db.Inst.AddPhoto((string)cbPhoto.Items[i], name + "-" + i.ToString()));
+                    photos.Add(db.Inst.AddPhoto((string)cbPhoto.Items[i], name + "-" + i.ToString()));
                 }
+                pigeon.photos = photos;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(Langs.Inst.GetString("addingPhotoException") + "(" + ex.Message + ")",
                     Langs.Inst.GetString("addingPhotoExceptionTitle"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                // On a photo failure the list already holds the photos added so far and no other
-                // field is updated.
+                // On a photo failure the record keeps its photos and no other field is updated.
                 return;
+            }
+
+            if (archivedToDelete != null)
+            {
+                // Its photo files now under the same names belong to the record being saved.
+                archivedToDelete.photos.RemoveAll(pigeon.photos.Contains);
+                db.Inst.DeletePigeon(archivedToDelete);
             }
 
             pigeon.nationality = tbNationality.Text.Trim();

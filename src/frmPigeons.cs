@@ -122,9 +122,10 @@ namespace ZalvoDex
                 // Archived or hidden birds never reach the list, whatever the checkboxes say.
                 if (!kvpPigeons.Value.archived && kvpPigeons.Value.visible )
                 {
-                    // A bird is shown only if both its sex box and its list-type box are ticked.
-                    // When all three boxes of either group are unticked, the list is empty.
-                    if ((
+                    // A bird is shown only if both its sex box and its list-type box are ticked, and
+                    // its ring number holds the search text, as FilterList shows it. When all
+                    // three boxes of either group are unticked, the list is empty.
+                    if (kvpPigeons.Value.ringNumber.IndexOf(tbTextToSearch.Text) != -1 && (
                     (kvpPigeons.Value.GetSex() == Sex.Male && males) || 
                     (kvpPigeons.Value.GetSex() == Sex.Female && females) || 
                     (kvpPigeons.Value.GetSex() == Sex.Unknown && unknown)
