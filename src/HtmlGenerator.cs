@@ -27,6 +27,7 @@ namespace ZalvoDex {
 
 				// dodajemy "center" żeby tabela była wyśrodkowana
 				sw.WriteLine( "<body><center>" );
+				// Headings and cells are HTML-encoded, so markup in them prints as text.
 				if( h2.Trim() != "" )
 				{
 					sw.WriteLine( "<h2>" + WebUtility.HtmlEncode( h2 ) + "</h2>" );
@@ -48,9 +49,7 @@ namespace ZalvoDex {
 					for( int j = 0; j < list.Columns.Count; j++ )
 					{
 						string str = list.Items[i].SubItems[j].Text;
-						// Blank cells print as "-" so the bordered table shows no empty gaps. The
-						// headings, the cells and the notes are HTML-encoded, so markup in them
-						// prints as text.
+						// Blank cells print as "-" so the bordered table shows no empty gaps.
 						if (str.Trim() == "") { 
 							str = "-"; 
 						}
@@ -83,6 +82,7 @@ namespace ZalvoDex {
 			// dodajemy "center" żeby tabela była wyśrodkowana
 			sw.WriteLine( "<body><center>" );
 
+			// Headings and notes are HTML-encoded, so markup in them prints as text.
 			if (h2.Trim() != "")
 			{
 				sw.WriteLine("<h2>" + WebUtility.HtmlEncode(h2) + "</h2>");
