@@ -124,7 +124,7 @@ namespace ZalvoDex
             this.btnDelete.Name = "btnDelete";
             this.toolTip1.SetToolTip(this.btnDelete, resources.GetString("btnDelete.ToolTip"));
             this.btnDelete.UseVisualStyleBackColor = true;
-            this.btnDelete.Click += new System.EventHandler(this.button1_Click);
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
             // btnSelect
             // 
@@ -132,7 +132,7 @@ namespace ZalvoDex
             this.btnSelect.Name = "btnSelect";
             this.toolTip1.SetToolTip(this.btnSelect, resources.GetString("btnSelect.ToolTip"));
             this.btnSelect.UseVisualStyleBackColor = true;
-            this.btnSelect.Click += new System.EventHandler(this.button2_Click);
+            this.btnSelect.Click += new System.EventHandler(this.btnSelect_Click);
             // 
             // btnConfirm
             // 
@@ -140,7 +140,7 @@ namespace ZalvoDex
             this.btnConfirm.Name = "btnConfirm";
             this.toolTip1.SetToolTip(this.btnConfirm, resources.GetString("btnConfirm.ToolTip"));
             this.btnConfirm.UseVisualStyleBackColor = true;
-            this.btnConfirm.Click += new System.EventHandler(this.button3_Click);
+            this.btnConfirm.Click += new System.EventHandler(this.btnConfirm_Click);
             // 
             // btnCancel
             // 
@@ -177,7 +177,7 @@ namespace ZalvoDex
             this.button2.Name = "button2";
             this.toolTip1.SetToolTip(this.button2, resources.GetString("button2.ToolTip"));
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click_1);
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // cbPhoto
             // 
@@ -258,7 +258,7 @@ namespace ZalvoDex
             this.Name = "frmEditPigeon";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.Load += new System.EventHandler(this.frmAddEditPigeon_Load);
+            this.Load += new System.EventHandler(this.frmEditPigeon_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmEditPigeon_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.pbPhoto)).EndInit();
             this.ResumeLayout(false);

@@ -12,7 +12,7 @@ namespace ZalvoDex
     public partial class frmEditPigeon : Form
     {
         /// <summary>
-        /// Record being edited; button3_Click dereferences it without a null check, so callers must
+        /// Record being edited; btnConfirm_Click dereferences it without a null check, so callers must
         /// pass a non-null pigeon before Confirm can succeed.
         /// </summary>
         Pigeon pigeon;
@@ -30,7 +30,7 @@ namespace ZalvoDex
             pigeon = _p;
 
             // Replaces the resource-loaded items; order 0 male, 1 female, 2 unknown must match the
-            // index mapping in Load and in button3_Click.
+            // index mapping in Load and in btnConfirm_Click.
             cbSex.Items.Clear();
             cbSex.Items.Add("10 - " + Langs.Inst.GetString("male"));
             cbSex.Items.Add("01 - " + Langs.Inst.GetString("female"));
@@ -65,7 +65,7 @@ namespace ZalvoDex
 
         }
 
-        private void frmAddEditPigeon_Load(object sender, EventArgs e)
+        private void frmEditPigeon_Load(object sender, EventArgs e)
         {
             this.Text = Langs.Inst.GetString("editingAddingPigeon");
 
@@ -106,7 +106,7 @@ namespace ZalvoDex
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnSelect_Click(object sender, EventArgs e)
         {
             if (openFile.ShowDialog() == DialogResult.OK)
             {
@@ -124,7 +124,7 @@ namespace ZalvoDex
         {
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnDelete_Click(object sender, EventArgs e)
         {
             // Removing an item clears the preview explicitly; selecting index 0 afterwards reloads
             // it.
@@ -137,7 +137,7 @@ namespace ZalvoDex
             }
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btnConfirm_Click(object sender, EventArgs e)
         {
             // Branch, colour and note are optional; the other four must be non-blank after
             // trimming.
@@ -273,7 +273,7 @@ namespace ZalvoDex
                 e.Handled = true;
         }
 
-        private void button2_Click_1(object sender, EventArgs e)
+        private void button2_Click(object sender, EventArgs e)
         {
             if (pbPhoto.Image != null)
             {

@@ -9,7 +9,7 @@ namespace ZalvoDex
     public class frmPairs : Form
     {
 
-        private bool inverted2 = false;
+        private bool inverted = false;
 
         private System.ComponentModel.IContainer components;
 
@@ -119,7 +119,7 @@ namespace ZalvoDex
                 this.LoadList(ref lvPairs);
             }
         }
-        private void frmBreeding_Load(object sender, EventArgs e)
+        private void frmPairs_Load(object sender, EventArgs e)
         {
             this.LoadList(ref lvPairs);
         }
@@ -127,7 +127,7 @@ namespace ZalvoDex
         {
             this.Close();
         }
-        private void button3_Click(object sender, EventArgs e)
+        private void btnDelete_Click(object sender, EventArgs e)
         {
             if (lvPairs.SelectedItems.Count > 0)
             {
@@ -166,11 +166,11 @@ namespace ZalvoDex
 
         private void lvPairs_ColumnClick(object sender, ColumnClickEventArgs e)
         {
-            if (inverted2)
+            if (inverted)
                 Sorting.SortListViewByAlphabet(ref lvPairs, e.Column, SortType.Ascending);//scale up
             else
                 Sorting.SortListViewByAlphabet(ref lvPairs, e.Column, SortType.Descending);//scale down
-            inverted2 = !inverted2;
+            inverted = !inverted;
         }
 
         private void button4_Click(object sender, EventArgs e)
@@ -280,7 +280,7 @@ namespace ZalvoDex
             this.btnDelete.TabIndex = 2;
             this.btnDelete.Text = "Usuń wybraną parę";
             this.btnDelete.UseVisualStyleBackColor = true;
-            this.btnDelete.Click += new System.EventHandler(this.button3_Click);
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             this.button2.Location = new System.Drawing.Point(12, 9);
             this.button2.Name = "button2";
             this.button2.Size = new System.Drawing.Size(89, 30);
@@ -307,7 +307,7 @@ namespace ZalvoDex
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Rozpłód";
-            base.Load += new System.EventHandler(this.frmBreeding_Load);
+            base.Load += new System.EventHandler(this.frmPairs_Load);
             base.FormClosed += new FormClosedEventHandler(this.frmPairs_FormClosed);
             this.panel1.ResumeLayout(false);
             base.ResumeLayout(false);

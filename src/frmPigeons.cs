@@ -19,7 +19,7 @@ namespace ZalvoDex
     {
         private System.ComponentModel.IContainer components = null;
         private ToolTip toolTip1;
-        private ToolStripMenuItem sdsdToolStripMenuItem;
+        private ToolStripMenuItem statystykiToolStripMenuItem;
         private ToolStripMenuItem notatkaToolStripMenuItem;
         private ToolStripMenuItem pgPhoto;
         private ToolStripMenuItem rodowódToolStripMenuItem;
@@ -90,7 +90,7 @@ namespace ZalvoDex
         /// Flips on every column header click, so clicking the same or another column alternates
         /// descending, ascending, descending, and so on. It is one flag shared by all columns.
         /// </summary>
-        private Boolean inverted2 = false;
+        private Boolean inverted = false;
 
         public frmPigeons()
         {
@@ -294,12 +294,12 @@ namespace ZalvoDex
         {
             // Sorts only the rows already shown, not the data, so the next LoadList restores the
             // dictionary order.
-            if (inverted2)
+            if (inverted)
                 Sorting.SortListViewByAlphabet(ref lvList, e.Column, SortType.Ascending);
             else
                 Sorting.SortListViewByAlphabet(ref lvList, e.Column, SortType.Descending);
 
-            inverted2 = !inverted2;
+            inverted = !inverted;
         }
 
         private void btnGenerateList_Click(object sender, EventArgs e)
@@ -434,7 +434,7 @@ namespace ZalvoDex
             pgPhoto.Enabled = db.Inst.pigeons[(String)this.lvList.SelectedItems[0].Tag].photos.Count > 0;
         }
 
-        private void sdsdToolStripMenuItem_Click(object sender, EventArgs e)
+        private void statystykiToolStripMenuItem_Click(object sender, EventArgs e)
         {
             new frmStats(db.Inst.pigeons[(String)this.lvList.SelectedItems[0].Tag]).Show();
             
@@ -602,7 +602,7 @@ namespace ZalvoDex
             this.btnEdit = new Button();
             this.btnStats = new Button();
             this.btnSortByRingNumber = new Button();
-            this.sdsdToolStripMenuItem = new ToolStripMenuItem();
+            this.statystykiToolStripMenuItem = new ToolStripMenuItem();
             this.notatkaToolStripMenuItem = new ToolStripMenuItem();
             this.pgPhoto = new ToolStripMenuItem();
             this.rodowódToolStripMenuItem = new ToolStripMenuItem();
@@ -725,12 +725,12 @@ namespace ZalvoDex
             this.btnSortByRingNumber.UseVisualStyleBackColor = true;
             this.btnSortByRingNumber.Click += new EventHandler(this.btnSortByRingNumber_Click);
             // 
-            // sdsdToolStripMenuItem
+            // statystykiToolStripMenuItem
             // 
-            this.sdsdToolStripMenuItem.Name = "sdsdToolStripMenuItem";
-            this.sdsdToolStripMenuItem.Size = new Size(133, 22);
-            this.sdsdToolStripMenuItem.Text = "Statystyki";
-            this.sdsdToolStripMenuItem.Click += new EventHandler(this.sdsdToolStripMenuItem_Click);
+            this.statystykiToolStripMenuItem.Name = "statystykiToolStripMenuItem";
+            this.statystykiToolStripMenuItem.Size = new Size(133, 22);
+            this.statystykiToolStripMenuItem.Text = "Statystyki";
+            this.statystykiToolStripMenuItem.Click += new EventHandler(this.statystykiToolStripMenuItem_Click);
             // 
             // notatkaToolStripMenuItem
             // 
@@ -756,7 +756,7 @@ namespace ZalvoDex
             // cms
             // 
             this.cms.Items.AddRange(new ToolStripItem[] {
-            this.sdsdToolStripMenuItem,
+            this.statystykiToolStripMenuItem,
             this.notatkaToolStripMenuItem,
             this.pgPhoto,
             this.rodowódToolStripMenuItem});

@@ -34,7 +34,7 @@ namespace ZalvoDex.Tests {
             return path;
         }
 
-        /// <summary>Fills the ring in an open dialog, picks the photo as button2_Click does and
+        /// <summary>Fills the ring in an open dialog, picks the photo as btnSelect_Click does and
         /// confirms; returns the titles of the message boxes shown.</summary>
         static List<string> Confirm(frmEditPigeon f, string nat, string branch, string year, string number, string photo = null) {
             Get<TextBox>(f, "tbNationality").Text = nat;

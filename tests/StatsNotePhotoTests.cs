@@ -176,7 +176,7 @@ namespace ZalvoDex.Tests {
                 ed.Show();
                 Bitmap preview = new Bitmap(5, 4);
                 Get<PictureBox>(ed, "pbPhoto").Image = preview;
-                Call(ed, "button2_Click_1");
+                Call(ed, "button2_Click");
                 ph = Application.OpenForms.OfType<frmPhoto>().Single();
                 Assert.False(Get<CheckedListBox>(ph, "clbPhotos").Visible);
                 Assert.Same(preview, Get<PictureBox>(ph, "pbPhoto").Image);
