@@ -128,21 +128,21 @@ namespace ZalvoDex
 			{
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Center;
-				g.DrawString(note, drawFont, brushFont, x + (size.Width/2), (float)y, sf);
+				g.DrawString(note, drawFont, brushFont, x + (size.Width/2), y, sf);
 				sf.Dispose();
 			}
 			else if(tjx == TextJustifyX.Left)
 			{
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Near;
-				g.DrawString(note, drawFont, brushFont, (float)x, (float)y, sf);
+				g.DrawString(note, drawFont, brushFont, x, y, sf);
 				sf.Dispose();
 			}
 			else if(tjx == TextJustifyX.Right)
 			{
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Far;
-				g.DrawString(note, drawFont, brushFont, x + size.Width, (float)y, sf);
+				g.DrawString(note, drawFont, brushFont, x + size.Width, y, sf);
 				sf.Dispose();
 			}
 			drawFont.Dispose();

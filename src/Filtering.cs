@@ -17,7 +17,7 @@ namespace ZalvoDex {
             return (c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || c == (char)Keys.Back;
         }
         public static bool IsDigitOrComma(char c) {
-            return (c >= '0' && c <= '9') || c == (char)',' || c == (char)Keys.Back;
+            return (c >= '0' && c <= '9') || c == ',' || c == (char)Keys.Back;
         }
         /// <summary>
         /// Turns a typed dot decimal separator into the comma form that IsDigitOrComma accepts,

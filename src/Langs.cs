@@ -378,7 +378,7 @@ namespace ZalvoDex {
             if (this.xml == null) {
                 return "Have no translation";
             }
-            XElement x = xml.Element("translations").Element("singleStrings").Element(stringName) as XElement;
+            XElement x = xml.Element("translations").Element("singleStrings").Element(stringName);
             if (x != null) {
                 return x.Value;
             }
@@ -393,7 +393,7 @@ namespace ZalvoDex {
                 param = "";
                 return "Have no translation";
             }
-            XElement x = xml.Element("translations").Element("singleStrings").Element(stringName) as XElement;
+            XElement x = xml.Element("translations").Element("singleStrings").Element(stringName);
             if (x != null) {
                 param = x.Attribute("c").Value;
                 return x.Value;
@@ -407,7 +407,7 @@ namespace ZalvoDex {
                 param = -1;
                 return "Have no translation";
             }
-            XElement x = xml.Element("translations").Element("singleStrings").Element(stringName) as XElement;
+            XElement x = xml.Element("translations").Element("singleStrings").Element(stringName);
             if (x != null) {
                 param = Convert.ToInt32(x.Attribute("c").Value);
                 return x.Value;

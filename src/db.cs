@@ -142,12 +142,11 @@ namespace ZalvoDex
 
         public void LoadPigeons()
         {
-            string file = pigeonsFile;
             // A missing file means an empty collection, not an error.
-            if (!File.Exists(file))
+            if (!File.Exists(pigeonsFile))
                 return;
 
-            XElement xml = XElement.Load(file);
+            XElement xml = XElement.Load(pigeonsFile);
 
             IEnumerable<XElement> elements =
                 from el in xml.Descendants("pigeon") select el;
@@ -212,11 +211,10 @@ namespace ZalvoDex
 
         public void LoadPairs()
         {
-            string file = pairsFile;
-            if (!File.Exists(file))
+            if (!File.Exists(pairsFile))
                 return;
 
-            XElement xml = XElement.Load(file);
+            XElement xml = XElement.Load(pairsFile);
 
             IEnumerable<XElement> pairElements =
                 from el in xml.Descendants("pair")
@@ -256,11 +254,10 @@ namespace ZalvoDex
 
         public void LoadBreeders()
         {
-            string file = breedersFile;
-            if (!File.Exists(file))
+            if (!File.Exists(breedersFile))
                 return;
 
-            XElement xml = XElement.Load(file);
+            XElement xml = XElement.Load(breedersFile);
 
             IEnumerable<XElement> elements =
                 from el in xml.Descendants("breeder") select el;
@@ -285,11 +282,10 @@ namespace ZalvoDex
 
         public void LoadAchieve()
         {
-            string file = achieveFile;
-            if (!File.Exists(file))
+            if (!File.Exists(achieveFile))
                 return;
 
-            XElement xml = XElement.Load(file);
+            XElement xml = XElement.Load(achieveFile);
 
             IEnumerable<XElement> elements =
                 from el in xml.Descendants("achievement")
@@ -314,11 +310,10 @@ namespace ZalvoDex
 
         public void LoadFlights()
         {
-            string file = flightsFile;
-            if (!File.Exists(file))
+            if (!File.Exists(flightsFile))
                 return;
 
-            XElement xml = XElement.Load(file);
+            XElement xml = XElement.Load(flightsFile);
 
             IEnumerable<XElement> elements =
                 from el in xml.Descendants("flight")

@@ -277,8 +277,7 @@ namespace ZalvoDex
         {
             if (pbPhoto.Image != null)
             {
-                frmPhoto fp = new frmPhoto(pbPhoto.Image);
-                fp.Show();
+                new frmPhoto(pbPhoto.Image).Show();
             }
         }
 

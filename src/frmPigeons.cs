@@ -317,7 +317,7 @@ namespace ZalvoDex
             {
                 // Uses selectedPigeonID instead of the clicked row. This relies on the selection
                 // change having fired before the double-click.
-                frmEditPigeon editForm = new frmEditPigeon(db.Inst.pigeons[(String)this.selectedPigeonID]);
+                frmEditPigeon editForm = new frmEditPigeon(db.Inst.pigeons[this.selectedPigeonID]);
                 if (editForm.ShowDialog() == DialogResult.OK)
                 {
                     db.Inst.SavePigeons();
